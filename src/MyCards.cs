@@ -58,6 +58,7 @@ namespace MasterCard
                 ReadFile(file.ToString());
             }
 
+            DataCentr.Cards = data;
             MyCardAdapter adapter = new MyCardAdapter(this, data);
             ListView1.Adapter = adapter;
 
@@ -72,6 +73,15 @@ namespace MasterCard
             DataCentr.CardNamber = e.Position;
             var intent = new Intent(this, typeof(ActivityCard));
             StartActivity(intent);
+        }
+    }
+    [Activity(Label = "@string/app_name", Theme = "@style/AppTheme", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class ActivityCard : Activity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(new MyCardAdapter(this, DataCentr.Cards).GetView(DataCentr.CardNamber, null, null));
         }
     }
     class MyCardAdapter : BaseAdapter<DataCard>
