@@ -28,8 +28,7 @@ namespace MasterCard
             // truncated record throws EndOfStreamException.
             void ReadFile(string CardRead)
             {
-                string pathFile = CardRead;
-                FileStream fstream = File.OpenRead(pathFile);
+                FileStream fstream = File.OpenRead(CardRead);
                 BinaryReader reader = new BinaryReader(fstream);
 
                 // Reading stops only at the exact end of the stream, so the file must hold whole
@@ -102,9 +101,8 @@ namespace MasterCard
         public override DataCard this[int position] => list[position];
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            View view = convertView;
             // A fresh row is inflated on every call and convertView is not reused.
-            view = LayoutInflater.From(context).Inflate(Resource.Layout.itemslist, null, false);
+            View view = LayoutInflater.From(context).Inflate(Resource.Layout.itemslist, null, false);
 
             TextView txtCom = view.FindViewById<TextView>(Resource.Id.tvCompany);
             TextView txtName = view.FindViewById<TextView>(Resource.Id.tvName);
