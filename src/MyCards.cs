@@ -26,9 +26,9 @@ namespace MasterCard
 
             // Each file holds back-to-back records of six strings then two Int32 values; a
             // truncated record throws EndOfStreamException.
-            void ReadFile(string CardRead)
+            void ReadFile(string pathFile)
             {
-                FileStream fstream = File.OpenRead(CardRead);
+                FileStream fstream = File.OpenRead(pathFile);
                 BinaryReader reader = new BinaryReader(fstream);
 
                 // Reading stops only at the exact end of the stream, so the file must hold whole
